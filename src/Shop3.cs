@@ -1,0 +1,2 @@
+public class Shop3 : Shop {
+}

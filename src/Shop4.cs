@@ -1,0 +1,2 @@
+public class Shop4 : Shop {
+}
