@@ -137,9 +137,6 @@ public class BoardClick : MonoBehaviour
                         HammerOBJ.SetActive(true);  //فعال/غیر فعال کردن انیمشن چکش
                         HammerOBJ.transform.position = new Vector2(hitInfo.transform.position.x + 0.7f, hitInfo.transform.position.y); // لاکیشن چکش
                         HammerOBJ.GetComponent<Animator>().SetTrigger("HammerShot"); //اجرای انیمشن
-                        // The collider is disabled at once so the card cannot be picked again
-                        // during the one-second destroy animation.
-                        hitInfo.transform.gameObject.GetComponent<BoxCollider2D>().enabled = false; // قطع دسترسی به خود مهرهٔ خورده شده
                         hitInfo.transform.gameObject.GetComponent<Animator>().Rebind(); //برداشتن انیمشن های پیشین مهره ها
                         hitInfo.transform.gameObject.GetComponent<Animator>().SetTrigger("CardDestroy"); //اجرای انیمشن
                         GameObject.Find("GManagerBoard").GetComponent<GManagerBoard>().PlaySound(this.HammerSound); //پخش صدای مطلقه چکش
@@ -160,6 +157,10 @@ public class BoardClick : MonoBehaviour
                             Slot2.GetChild(Slot2.childCount - 1).GetComponent<BoxCollider2D>().enabled = true; // فعال سازی درسترسی به بالا ترین مهره در ستون ها
                         if (Slot3.childCount > 0)
                             Slot3.GetChild(Slot3.childCount - 1).GetComponent<BoxCollider2D>().enabled = true; //
+
+                        // The collider is disabled last, after the tops are re-enabled, so the card cannot be picked again
+                        // during the one-second destroy animation.
+                        hitInfo.transform.gameObject.GetComponent<BoxCollider2D>().enabled = false; // قطع دسترسی به خود مهرهٔ خورده شده
 
                         // Free hammer uses are spent before coins. The stored counter is written
                         // every time so the count survives a restart.

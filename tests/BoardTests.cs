@@ -90,6 +90,8 @@ public class BoardTests
         Do("click " + Host.ClickPoint(Find("Leaf")));
         Assert.Equal("HammerShot", Trigger("HammerOBJ"));
         Assert.Equal("Slot3", Find("Leaf").transform.parent.name);
+        Do("click " + Host.ClickPoint(Find("Leaf")));
+        Assert.False(Shown("Pointer"));
         Do("wait 1");
         Assert.Equal("TrashParent", Find("Leaf").transform.parent.name);
         Assert.True(Find("Slot3").GetComponent<BoxCollider2D>().enabled);
