@@ -52,6 +52,8 @@ public class cameraScroll : MonoBehaviour
                 if (transform.position.x > outerLeft)
                     transform.Translate(move, Space.World);
             }
+            // A step may go past a bound: the camera stops at it.
+            transform.position = new Vector3(Mathf.Clamp(transform.position.x, outerLeft, outerRight), transform.position.y, transform.position.z);
         }
     }
 }

@@ -134,11 +134,11 @@ public class IntroTests
     public void DraggingOnTheMapMovesTheCameraUpToItsBounds()
     {
         Start("map");
-        Do("down 700 300", "down 500 300", "wait 0.1");
+        Do("down 700 300", "down 400 300", "wait 0.1");
         Assert.InRange(Camera.main.transform.position.x, 6.5f, 9.5f);
         Do("wait 1", "up");
         Assert.Equal(6, Camera.main.transform.position.x);
-        Do("down 100 300", "down 300 300", "wait 2", "up");
+        Do("down 100 300", "down 400 300", "wait 2", "up");
         Assert.Equal(14, Camera.main.transform.position.x);
     }
 

@@ -3,6 +3,14 @@ using System;
 
 namespace UnityEngine
 {
+    public static class Mathf
+    {
+        public static float Clamp(float value, float min, float max)
+        {
+            return Math.Clamp(value, min, max);
+        }
+    }
+
     public struct Vector2
     {
         public float x;
