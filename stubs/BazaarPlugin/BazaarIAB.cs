@@ -14,7 +14,6 @@ namespace BazaarPlugin
 
     public class BazaarSkuInfo
     {
-        public string ProductId;
     }
 
     public static class BazaarIAB

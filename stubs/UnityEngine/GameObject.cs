@@ -94,7 +94,7 @@ namespace UnityEngine
         private Transform parentTransform;
         private readonly List<Transform> children = new List<Transform>();
 
-        public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+        public Transform parent { get { return parentTransform; } }
 
         public Vector3 position
         {
