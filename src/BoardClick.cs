@@ -159,8 +159,10 @@ public class BoardClick : MonoBehaviour
                             Slot3.GetChild(Slot3.childCount - 1).GetComponent<BoxCollider2D>().enabled = true; //
 
                         // The collider is disabled last, after the tops are re-enabled, so the card cannot be picked again
-                        // during the one-second destroy animation.
+                        // during the one-second destroy animation. A move in that second re-enables each column's
+                        // top card, so the card also loses its tag and can be neither picked nor struck again.
                         hitInfo.transform.gameObject.GetComponent<BoxCollider2D>().enabled = false; // قطع دسترسی به خود مهرهٔ خورده شده
+                        hitInfo.transform.gameObject.tag = "Untagged";
 
                         // Free hammer uses are spent before coins. The stored counter is written
                         // every time so the count survives a restart.

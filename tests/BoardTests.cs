@@ -98,7 +98,11 @@ public class BoardTests
         Assert.Equal(0, PlayerPrefs.GetInt("HammerGftCntr89567114", 1));
         Assert.True(!Shown("HammerFreeBox") && Shown("HammerCoinBox"));
         Assert.Equal(500, PlayerPrefs.GetInt("s1e2l759"));
-        Tap("HammerCard", "Rock");
+        // A move made before the struck top card leaves must not make it pickable.
+        Do("click 730 120", "click " + Host.ClickPoint(Find("Rock")), "click " + Host.ClickPoint(Find("Moon")),
+            "click " + Host.ClickPoint(Find("Slot3")), "click " + Host.ClickPoint(Find("Rock")));
+        Assert.False(Shown("Pointer"));
+        Do("wait 1");
         Assert.Equal("TrashParent", Find("Rock").transform.parent.name);
         Assert.Equal(200, PlayerPrefs.GetInt("s1e2l759"));
         Assert.Equal("200", Text("CoinTXT"));
