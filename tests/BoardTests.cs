@@ -99,7 +99,7 @@ public class BoardTests
         Assert.True(!Shown("HammerFreeBox") && Shown("HammerCoinBox"));
         Assert.Equal(500, PlayerPrefs.GetInt("s1e2l759"));
         // A move made before the struck top card leaves must not make it pickable.
-        Do("click 730 120", "click " + Host.ClickPoint(Find("Rock")), "click " + Host.ClickPoint(Find("Moon")),
+        Do("click " + Host.ClickPoint(Find("HammerCard")), "click " + Host.ClickPoint(Find("Rock")), "click " + Host.ClickPoint(Find("Moon")),
             "click " + Host.ClickPoint(Find("Slot3")), "click " + Host.ClickPoint(Find("Rock")));
         Assert.False(Shown("Pointer"));
         Do("wait 1");
