@@ -16,7 +16,7 @@ public class cameraScroll : MonoBehaviour
     {
         Vector2 touchPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 
-        float leftBound = (Screen.width - Screen.width) + (Screen.width * 0.2f);
+        float leftBound = Screen.width * 0.2f;
         float rightBound = Screen.width - (Screen.width * 0.2f);
 
 
