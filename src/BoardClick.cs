@@ -97,8 +97,7 @@ public class BoardClick : MonoBehaviour
     {
         get
         {
-            Vector2 inputPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            return inputPos;
+            return Camera.main.ScreenToWorldPoint(Input.mousePosition);
         }
     }
 
@@ -182,7 +181,7 @@ public class BoardClick : MonoBehaviour
                         else if (GameObject.Find("GManagerBoard").GetComponent<GManagerBoard>().coin >= 300) //اگر امتیاز ست برای استفاده از چکش کافی بود
                         {
                             GameObject.Find("GManagerBoard").GetComponent<GManagerBoard>().coin -= 300; // 300 سکه از کاربر کم کن
-                            GameObject.Find("GManagerBoard").GetComponent<GManagerBoard>().CoinTXT.text = (GameObject.Find("GManagerBoard").GetComponent<GManagerBoard>().coin).ToString(); // نمایش سکه
+                            GameObject.Find("GManagerBoard").GetComponent<GManagerBoard>().CoinTXT.text = GameObject.Find("GManagerBoard").GetComponent<GManagerBoard>().coin.ToString(); // نمایش سکه
                             PlayerPrefs.SetInt("s1e2l759", GameObject.Find("GManagerBoard").GetComponent<GManagerBoard>().coin); // ذخیره سکه
                         }
                     }
@@ -381,7 +380,6 @@ public class BoardClick : MonoBehaviour
                         AllCardCollide(Slot3);
                     }
                 }
-                raycastHit2Ds = null;
                 // Runs after every handled press, so a level can end on the move that brings
                 // LevelMove to zero.
                 GameStatus();
