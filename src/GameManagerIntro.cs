@@ -79,8 +79,8 @@ public class GameManagerIntro : MonoBehaviour {
 
             StartTime = Convert.ToInt64(PlayerPrefs.GetString("strt4587Tim", (DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond).ToString()));
             differenceTime = (DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) - StartTime;
-            int tempChk = (int)(differenceTime / 60000);
-            energy += tempChk;
+            int minutesPassed = (int)(differenceTime / 60000);
+            energy += minutesPassed;
             energyTXT.text = energy + "/100";
             PlayerPrefs.SetInt("E1g2r956", energy);
             if (energy >= 100)
@@ -94,7 +94,7 @@ public class GameManagerIntro : MonoBehaviour {
             }
             if (differenceTime > 60000)
             {
-                StartTime += tempChk * 60000L;
+                StartTime += minutesPassed * 60000L;
                 PlayerPrefs.SetString("strt4587Tim", StartTime.ToString());
             }
         }
@@ -151,8 +151,8 @@ public class GameManagerIntro : MonoBehaviour {
 
         StartTime = Convert.ToInt64(PlayerPrefs.GetString("strt4587Tim", (DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond).ToString()));
         differenceTime = (DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) - StartTime;
-        int tempChk = (int)(differenceTime / 60000);
-        energy += tempChk;
+        int minutesPassed = (int)(differenceTime / 60000);
+        energy += minutesPassed;
         energyTXT.text = energy + "/100";
         PlayerPrefs.SetInt("E1g2r956", energy);
         if (energy >= 100)
@@ -167,7 +167,7 @@ public class GameManagerIntro : MonoBehaviour {
 
         if (differenceTime > 60000)
         {
-            StartTime += tempChk*60000L;
+            StartTime += minutesPassed*60000L;
             PlayerPrefs.SetString("strt4587Tim", StartTime.ToString());
         }
 
